@@ -19,9 +19,15 @@ public class Popup : MonoBehaviour {
 	int phase = 0;
 	float count = 0f;
 
+	TextMesh cmpText;
+
+	void Awake() {
+		cmpText = GetComponent<TextMesh>();
+	}
+
 	public void Set3D(Vector3 pos, string text) {
 		transform.position = pos;
-		GetComponent<TextMesh>().text = text;
+		cmpText.text = text;
 	}
 
 	public void SetEffect(EFFECT inEffect, EFFECT stayEffect, EFFECT outEffect, Vector2 inScale, Vector2 stayScale, Vector2 outScale) {
@@ -36,7 +42,6 @@ public class Popup : MonoBehaviour {
 		}
 
 		float rate = 1f;
-		TextMesh cmpText = GetComponent<TextMesh>();
 		switch(effect[phase]) {
 		case EFFECT.SWELL:
 			// Swells in from nothing to its scale.
