@@ -41,10 +41,12 @@ public static class Scene {
 	public static MyMemory AddMemory() {
 		GameObject obj = new GameObject("MyMemory");
 		obj.AddComponent<GUIText>();
+		Transform parent = obj.transform;
 		for(int i = 0; i < 4; i++) {
 			GameObject outline = new GameObject("Outline_" + i);
 			outline.AddComponent<GUIText>();
-			outline.transform.parent = (i < 3) ? obj.transform : Objectm.GetChildFromAll(obj, "Outline_2").transform;
+			outline.transform.parent = parent;
+			if(i == 2) { parent = outline.transform; }
 		}
 		return obj.AddComponent<MyMemory>();
 	}
