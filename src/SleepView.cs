@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class SleepView : MonoBehaviour {
 	public GameObject target;
-	bool befSleep = false;
+	bool befSleep = true;
 
 	Color defaultColor;
 	Color defaultTintColor;

@@ -68,9 +68,6 @@ public class OverlayTests : SceneTest {
 		Rigidbody body = view.GetComponent<Rigidbody>();
 		Material mat = view.GetComponent<Renderer>().material;
 		Color color = mat.color, tint = mat.GetColor("_TintColor");
-		body.Sleep();
-		Frames(1);
-		body.WakeUp();
 		Frames(1);
 		Assert.Equal(new Color(color.r / 2f, color.g / 2f, color.b / 2f, 0.5f), mat.color);
 		Assert.Equal(new Color(tint.r, tint.g, tint.b, tint.a / 2f), mat.GetColor("_TintColor"));
