@@ -81,7 +81,7 @@ public class Oil : MonoBehaviour {
 		if(countVib >= 0f) {
 			// Wobble only stretches the y scale; the next frame's x comparison above is
 			// unaffected.
-			float y = transform.localScale.x + Mathf.Sin(countVib * 360f) * vibLevel / 10f;
+			float y = transform.localScale.x + Mathf.Sin(countVib * 2f * Mathf.PI) * vibLevel / 10f;
 			transform.localScale = new Vector3(transform.localScale.x, y, transform.localScale.z);
 			countVib = Mathf.Repeat(countVib + Time.deltaTime, 1f);
 			// Wobble amplitude decays one unit per second, so bigger droplets wobble longer.
