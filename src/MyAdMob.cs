@@ -61,16 +61,18 @@ public class MyAdMob : MonoBehaviour {
 			Debug.LogError("iPhone Interstitial ID is Error!");
 		}
 
-		// Android IDs are used on every platform.
-		adBnId = IdAndroid;
-		adIsId = InterstitialAndroid;
-		testDevice = testDeviceAndroid;
+		// iPhone IDs on iOS, Android IDs on every other platform.
+		bool iPhone = Application.platform == RuntimePlatform.IPhonePlayer;
+		adBnId = iPhone ? IdIPhone : IdAndroid;
+		adIsId = iPhone ? InterstitialIPhone : InterstitialAndroid;
+		testDevice = iPhone ? testDeviceIPhone : testDeviceAndroid;
 	}
 
 	/* AdMobバナー */
 	void RequestBanner() {
 		// A new banner is requested only from READY or FAILED, to avoid duplicate loads.
 		if(statusB != STATUS.READY && statusB != STATUS.FAILED) { return; }
+		if(statusB == STATUS.FAILED) { bannerView.Destroy(); }
 
 		bannerView = new BannerView(adBnId, AdSize.SmartBanner, bannerPosision);
 		bannerView.OnAdLoaded += HandleAdLoaded;
@@ -88,6 +90,7 @@ public class MyAdMob : MonoBehaviour {
 	void RequestInterstitial() {
 		// Interstitials can be reloaded after closing, unlike the banner.
 		if(statusI != STATUS.READY && statusI != STATUS.FAILED && statusI != STATUS.CLOSED) { return; }
+		if(statusI != STATUS.READY) { interstitial.Destroy(); }
 
 		interstitial = new InterstitialAd(adIsId);
 		interstitial.OnAdLoaded += HandleInterstitialLoaded;

@@ -17,7 +17,7 @@ public class AdTests : SceneTest {
 		ad.Load();
 		ad.ShowInterstitial();
 		ad.Load();
-		Assert.Contains("HandleInterstitialLoaded event received.\nAd: interstitial shown\nHandleInterstitialOpened event received\nHandleInterstitialClosed event received\nHandleInterstitialLoaded event received.", log.ToString());
+		Assert.Contains("HandleInterstitialLoaded event received.\nAd: interstitial shown\nHandleInterstitialOpened event received\nHandleInterstitialClosed event received\nAd: interstitial destroyed\nHandleInterstitialLoaded event received.", log.ToString());
 	}
 
 	[Fact]
@@ -36,6 +36,19 @@ public class AdTests : SceneTest {
 		ad.Load();
 		string failedBanner = "HandleFailedToReceiveAd event received with message: No ad unit id\n";
 		string failedInterstitial = "HandleInterstitialFailedToLoad event received with message: No ad unit id\n";
-		Assert.Equal("iPhone AdMob ID is Error!\n" + failedBanner + failedBanner + failedInterstitial + failedInterstitial, log.ToString());
+		Assert.Equal("iPhone AdMob ID is Error!\n" + failedBanner + "Ad: banner destroyed\n" + failedBanner + failedInterstitial
+			+ "Ad: interstitial destroyed\n" + failedInterstitial, log.ToString());
+	}
+
+	[Fact]
+	public void IPhoneUsesTheIPhoneAdUnits() {
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		MyAdMob ad = Scene.AddAdMob();
+		ad.IdAndroid = "";
+		ad.InterstitialAndroid = "";
+		Frames(1);
+		ad.Show();
+		ad.Load();
+		Assert.Equal("HandleAdLoaded event received.\nHandleAdOpened event received\nHandleInterstitialLoaded event received.\n", log.ToString());
 	}
 }

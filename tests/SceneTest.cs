@@ -13,6 +13,7 @@ public abstract class SceneTest {
 	protected SceneTest() {
 		Host.Clear();
 		PlayerPrefs.DeleteAll();
+		Application.platform = RuntimePlatform.Android;
 		Game.IsPause = false;
 		Game.sizeLimit = false;
 		Game.bonus = 0;

@@ -59,7 +59,15 @@ namespace UnityEngine {
 		}
 	}
 
+	public enum RuntimePlatform {
+		Android,
+		IPhonePlayer,
+	}
+
 	public static class Application {
+		// The device the host runs as; Android unless the host's part sets it.
+		public static RuntimePlatform platform = RuntimePlatform.Android;
+
 		public static void CaptureScreenshot(string filename, int superSize) {
 			File.WriteAllBytes(filename, new byte[0]);
 		}
