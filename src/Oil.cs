@@ -116,6 +116,11 @@ public class Oil : MonoBehaviour {
 		CombineProcess();
 	}
 
+	// The material copy made in Start goes with the droplet.
+	void OnDestroy() {
+		if(cmpRen != null) { Destroy(cmpRen.material); }
+	}
+
 	//結合処理
 	void CombineProcess() {
 		if(count < 0f) { return; }

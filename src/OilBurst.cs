@@ -42,4 +42,9 @@ public class OilBurst : MonoBehaviour {
 			cmpRen.enabled = false;
 		}
 	}
+
+	// The material copy that Start's first use of cmpRen.material made goes with the effect.
+	void OnDestroy() {
+		if(cmpRen != null) { Destroy(cmpRen.material); }
+	}
 }
