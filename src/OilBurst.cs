@@ -7,7 +7,7 @@ public class OilBurst : MonoBehaviour {
 	const float WAVE_PIXEL_RATE = 0.93359375f;
 
 	float startSize, finalSize;
-	float defalutSize;
+	float defaultSize;
 
 	float count = 0f;
 
@@ -16,7 +16,7 @@ public class OilBurst : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		cmpRen = GetComponent<Renderer>();
-		defalutSize = transform.localScale.x;
+		defaultSize = transform.localScale.x;
 
 		cmpRen.material.color = Game.ramen[Game.nowRamen].materialColor;
 
@@ -29,7 +29,7 @@ public class OilBurst : MonoBehaviour {
 			Destroy(gameObject);
 			return;
 		}
-		float exSize = defalutSize * (1f + count / 10f);
+		float exSize = defaultSize * (1f + count / 10f);
 		transform.localScale = new Vector3(exSize, exSize, exSize);
 
 		Color bef = cmpRen.material.GetColor("_TintColor");
