@@ -45,8 +45,7 @@ public class Oil : MonoBehaviour {
 
 		// Each droplet gets its own material copy so color changes during merges affect only this
 		// droplet.
-		Material mat = new Material(Game.PfRamenMatOil);
-		cmpRen.material = mat;
+		cmpRen.material = new Material(Game.PfRamenMatOil);
 
 		cmpRen.material.color = targetCol = Game.ramen[Game.nowRamen].materialColor;
 
@@ -202,6 +201,6 @@ public class Oil : MonoBehaviour {
 
 	//指定サイズ超えの判定
 	bool CheckSize(float size) {
-		return (Game.startLevel <= size) ? true : false;
+		return Game.startLevel <= size;
 	}
 }
