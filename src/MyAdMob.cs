@@ -189,7 +189,7 @@ public class MyAdMob : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Not subscribed to any event, so CLOSING is never set by the shown code.
+	/// Not subscribed to any event, so CLOSING is never set.
 	/// </summary>
 	void HandleAdClosing(object sender, EventArgs args)
 	{
